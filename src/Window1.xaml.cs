@@ -82,7 +82,7 @@ namespace DragAndDrop
 				if (item is ListBoxItem)
 				{
 					int index = itemTarget.Items.IndexOf(item);
-					if (index > 0)
+					if (index >= 0)
 						itemTarget.Items.Insert(index, przenoszonyElement);
 					else
 						itemTarget.Items.Add(przenoszonyElement);
