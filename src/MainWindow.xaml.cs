@@ -41,11 +41,11 @@ namespace DragAndDrop
 
     private void obraz_MouseWheel(object sender, MouseWheelEventArgs e)
     {
-	  double stopinValue = 50; 
+	  double wheelDivisor = 50; 
       // One standard wheel notch reports a Delta of 120, so each notch changes the size by 120 /
       // 50 = 2.4 units.
-      double scaleNewWidth = obraz.Width+(e.Delta/stopinValue);
-      double scaleNewHeight = obraz.Height+(e.Delta / stopinValue);
+      double scaleNewWidth = obraz.Width+(e.Delta/wheelDivisor);
+      double scaleNewHeight = obraz.Height+(e.Delta / wheelDivisor);
       // A resize is applied only when both sides stay positive, which keeps the image from
       // shrinking to zero or below.
       if ((scaleNewWidth > 0) & (scaleNewHeight > 0))
