@@ -75,22 +75,22 @@ namespace DragAndDrop
 			// The item is detached from its source first because a ListBoxItem can belong to only
 			// one ItemsControl at a time.
 			listaZrodlo.Items.Remove(przenoszonyElement);
-			var itemTarget = sender as ListBox;
-			var item = itemTarget.InputHitTest(e.GetPosition(itemTarget)) as UIElement;
+			var listaDocelowa = sender as ListBox;
+			var item = listaDocelowa.InputHitTest(e.GetPosition(listaDocelowa)) as UIElement;
 			while (item != null)
 			{
 				if (item is ListBoxItem)
 				{
-					int index = itemTarget.Items.IndexOf(item);
+					int index = listaDocelowa.Items.IndexOf(item);
 					if (index >= 0)
-						itemTarget.Items.Insert(index, przenoszonyElement);
+						listaDocelowa.Items.Insert(index, przenoszonyElement);
 					else
-						itemTarget.Items.Add(przenoszonyElement);
+						listaDocelowa.Items.Add(przenoszonyElement);
 					break;
 				}
 				if (item is ListBox)
 				{
-					itemTarget.Items.Add(przenoszonyElement);
+					listaDocelowa.Items.Add(przenoszonyElement);
 				}
 				item = VisualTreeHelper.GetParent(item) as UIElement;
 			}
